@@ -50,6 +50,10 @@ namespace Starter
         /// </summary>
         private void LoadForm(object sender, System.EventArgs e)
         {
+            // Mono disposes a form that ends the program while it loads, and then fails on
+            // restoring it from minimized; the window is never shown in the modes that end here.
+            this.WindowState = FormWindowState.Normal;
+
             // Are there errors?
             if (!Args.Error)
             {
