@@ -50,10 +50,6 @@ namespace Starter
         /// </summary>
         private void LoadForm(object sender, System.EventArgs e)
         {
-            // Mono disposes a form that ends the program while it loads, and then fails on
-            // restoring it from minimized; the window is never shown in the modes that end here.
-            this.WindowState = FormWindowState.Normal;
-
             // Are there errors?
             if (!Args.Error)
             {
@@ -86,6 +82,9 @@ namespace Starter
                 // On argument errors the message loop ends without showing the form.
                 Application.Exit();
             }
+            // Mono disposes the form that Application.Exit() ends while it loads, then fails on
+            // restoring it from minimized. The ended form is never shown, so it need not be minimized.
+            this.WindowState = FormWindowState.Normal;
         }
 
         /// <summary>
