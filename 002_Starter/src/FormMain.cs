@@ -50,6 +50,11 @@ namespace Starter
         /// </summary>
         private void LoadForm(object sender, System.EventArgs e)
         {
+            // Mono loads the form again when ShowInTaskbar below recreates its handle; the first
+            // load does the work.
+            if (this.ShowInTaskbar)
+                return;
+
             // Are there errors?
             if (!Args.Error)
             {
@@ -361,6 +366,19 @@ namespace Starter
         private void FormMain_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             Help.ShowHelp(this, helpProviderAdministration.HelpNamespace );
+        }
+
+        /// <summary>
+        /// F1 shows the help as the help button does: Mono sends no help request for the key
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F1)
+            {
+                Help.ShowHelp(this, helpProviderAdministration.HelpNamespace);
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
     }
 }
