@@ -50,21 +50,25 @@ namespace AdminStart.Tests
                 foreach (Form form in (boxes.Count > 0 ? boxes : forms).Where(form => !Windows.Contains(form)).ToList())
                 {
                     Windows.Add(form);
-                    try
+                    if (boxes.Count > 0)
                     {
-                        if (boxes.Count > 0)
-                        {
-                            Messages.Add((string)form.GetType().GetField("msgbox_text", Hidden).GetValue(form));
-                            form.Close();
-                        }
-                        else if (user != null)
-                        {
-                            user(form);
-                        }
+                        Messages.Add((string)form.GetType().GetField("msgbox_text", Hidden).GetValue(form));
+                        form.Close();
                     }
-                    catch (Exception ex)
+                    else if (user != null)
                     {
-                        failure = ex;
+                        // Mono's timer does not tick inside its own tick, so the user acts after it.
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try
+                            {
+                                user(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                            }
+                        }));
                     }
                 }
             };
