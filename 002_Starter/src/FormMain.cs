@@ -375,7 +375,7 @@ namespace Starter
         {
             if (keyData == Keys.F1)
             {
-                Help.ShowHelp(this, helpProviderAdministration.HelpNamespace);
+                FormMain_HelpButtonClicked(this, new CancelEventArgs());
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
