@@ -38,8 +38,8 @@ namespace AdminStart.Tests
         {
             using (Folder folder = new Folder())
             {
-                // Hidden settings out of order, a setting that the dialog drops, vars with a blank line.
-                string config = folder.File("a.bat", "rem one\n\nSET STP_PortRange=1:2\nset \"STP_Context=Old\"\nset \"STP_Path=p\"\n"
+                // Hidden settings out of order, a value with '=', a setting that the dialog drops, vars with a blank line.
+                string config = folder.File("a.bat", "rem one\n\nSET STP_PortRange=1:2\nset \"STP_Context=Old\"\nset \"STP_JVMOptions=-Da=b\"\nset \"STP_Path=p\"\n"
                     + "set \"STP_PublishedName=pub\"\n\n\n:: two\n@REM three\nset X=1\n\nrem four\n");
 
                 Driver.Start(new[] { "-config", config }, form =>
@@ -50,7 +50,7 @@ namespace AdminStart.Tests
 
                 string written = File.ReadAllText(config);
                 Assert.Equal("rem one\n\nset \"STP_InstallPath=\"\nset \"STP_CorbaDir=\"\nset \"STP_DataRoot=\"\nset \"STP_Version=\"\n"
-                    + "set \"STP_APIVersion=\"\nset \"STP_JavaHome=\"\nset \"STP_JavaVersion=\"\nset \"STP_JVMOptions=\"\n"
+                    + "set \"STP_APIVersion=\"\nset \"STP_JavaHome=\"\nset \"STP_JavaVersion=\"\nset \"STP_JVMOptions=-Da=b\"\n"
                     + "set \"STP_Context=New\"\nset \"STP_DomainName=\"\nset \"STP_MaxHeap=\"\nset \"STP_MinHeap=\"\nset \"STP_StackSize=\"\n"
                     + "set \"STP_AdditionalArguments=\"\nset \"STP_AdditionalPath=\"\nset \"STP_ConfigDomainsDir=\"\n"
                     + "set \"STP_PublishedName=pub\"\nset \"STP_PortRange=1:2\"\nset \"STP_Path=p\"\n\n:: two\n@REM three\nset X=1\n\nrem four\n", written);

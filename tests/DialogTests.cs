@@ -33,6 +33,9 @@ namespace AdminStart.Tests
                         return;
                     }
                     Driver.Find<RadioButton>(form, "radioButtonFixedNameOrIP").Checked = true;
+                    // An adapter that is up with no IPv4 address is listed without an address.
+                    Driver.Find<ListView>(form, "listViewAdapter").Items.Add("ipv6only").Selected = true;
+                    Assert.Equal("", Driver.Find<TextBox>(form, "textBoxNameOrIP").Text);
                     Assert.False(Driver.Find<Button>(form, "buttonOK").Enabled);
                     Driver.Find<TextBox>(form, "textBoxNameOrIP").Text = "host.example";
                     Driver.Find<NumericUpDown>(form, "numericUpDownEndPort").Value = 6100;

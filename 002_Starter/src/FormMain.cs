@@ -104,10 +104,9 @@ namespace Starter
                         
             foreach (string setting in cfg.Settings)
             {
-                // Values are split on every '=', so a value that itself contains '=' yields more
-                // than two parts. The length check below then skips that line, as it does blank
-                // lines and lines without '='.
-                settingParts = setting.Trim().Split(new char[] { '=' });
+                // Values are split at the first '=' only, so a value that itself contains '=' stays
+                // whole. The length check below skips blank lines and lines without '='.
+                settingParts = setting.Trim().Split(new char[] { '=' }, 2);
                 if (settingParts.Length == 2)
                 {
                     // Keys are matched after trimming and unknown keys are ignored. If a key
@@ -317,6 +316,8 @@ namespace Starter
                     textBoxPortRange.Text = rangeMin + ":" + rangeMax;
                 }
             }
+            // ShowDialog does not dispose the form when it closes.
+            frmNetwork.Dispose();
         }
 
         private void buttonBrowseInstallDir_Click(object sender, System.EventArgs e)

@@ -130,10 +130,14 @@ namespace Starter
         {
             if (this.listViewAdapter.SelectedItems.Count > 0)
             {
-                // In fixed mode, picking an adapter copies its first IPv4 address. Otherwise it
+                // In fixed mode, picking an adapter copies its first IPv4 address; one without an
+                // IPv4 address has no such subitem and leaves the box as it is. Otherwise it
                 // copies the adapter name.
                 if (this.radioButtonFixedNameOrIP.Checked)
-                    this.textBoxNameOrIP.Text = this.listViewAdapter.SelectedItems[0].SubItems[6].Text;         // IP address
+                {
+                    if (this.listViewAdapter.SelectedItems[0].SubItems.Count > 6)
+                        this.textBoxNameOrIP.Text = this.listViewAdapter.SelectedItems[0].SubItems[6].Text;     // IP address
+                }
                 else
                     this.textBoxPublishedName.Text = this.listViewAdapter.SelectedItems[0].Text;               // adapter name
             }
