@@ -19,58 +19,58 @@ namespace AdminStart
 
         public string GetArguments(Arguments Args, Configuration config)
         {
-            string res = "";
-            string batchArgs = "";
-            string cd = "";
-            string ip = "";
-            string cp = "";
+            string missing = "";
+            string arguments = "";
+            string domainsDir = "";
+            string installPath = "";
+            string corbaDir = "";
             string context = "";
             string configDomainDir = "";
             string domainName = "";
 
-            // A missing setting does not stop the launch: messages are collected in res, shown
+            // A missing setting does not stop the launch: messages are collected in missing, shown
             // once after the arguments are built, and the missing values enter the command line as
             // empty strings.
             if(!config.settingDictionary.TryGetValue("STP_Context", out context))
             {
-                res += "STP_Context not set.\n";
+                missing += "STP_Context not set.\n";
             }
 
             if(!Args.BatchMode)
             {
-                if(!config.settingDictionary.TryGetValue("STP_ConfigDomainsDir",out cd))
+                if(!config.settingDictionary.TryGetValue("STP_ConfigDomainsDir",out domainsDir))
                 {
-                    res+= "STP_ConfigDomainsDir not set.\n";
+                    missing+= "STP_ConfigDomainsDir not set.\n";
                 }
-                if(!config.settingDictionary.TryGetValue("STP_InstallPath", out ip))
+                if(!config.settingDictionary.TryGetValue("STP_InstallPath", out installPath))
                 {
-                    res += "STP_InstallPath not set.\n";
+                    missing += "STP_InstallPath not set.\n";
                 }
-                if(!config.settingDictionary.TryGetValue("STP_CorbaDir", out cp))
+                if(!config.settingDictionary.TryGetValue("STP_CorbaDir", out corbaDir))
                 {
-                    res += "STP_CorbaDir not set.\n";
+                    missing += "STP_CorbaDir not set.\n";
                 }
                 // STP_ConfigDomainsDir is read a second time, so its absence is reported twice.
                 if(!config.settingDictionary.TryGetValue("STP_ConfigDomainsDir", out configDomainDir))
                 {
-                    res += "STP_ConfigDomainsDir not set.\n";
+                    missing += "STP_ConfigDomainsDir not set.\n";
                 }
                 if(!config.settingDictionary.TryGetValue("STP_DomainName", out domainName))
                 {
-                    res += "STP_DomainName not set.";
+                    missing += "STP_DomainName not set.";
                 }
            
                     // Placeholder {0} takes STP_ConfigDomainsDir and {3} takes the same setting,
                     // so the classpath entry and -ORBconfig_domains_dir share one value; {1} is
                     // STP_CorbaDir and {2} STP_InstallPath.
-                    batchArgs += String.Format("-DPlastic.defaultTheme=ExperienceBlue -cp \"AdminClientGUI.jar;{0};ELDAVIOCorba.jar;{1}\\asp\\6.3\\lib\\asp-corba.jar\" de.eldavio.administration.AdminClient -ORBconfig_domains_dir \"{3}\" -ORBdomain_name {4} -ORBlicense_file \"{2}\\corba\\etc\\licenses.txt\"",cd,cp,ip,configDomainDir,domainName);
+                    arguments += String.Format("-DPlastic.defaultTheme=ExperienceBlue -cp \"AdminClientGUI.jar;{0};ELDAVIOCorba.jar;{1}\\asp\\6.3\\lib\\asp-corba.jar\" de.eldavio.administration.AdminClient -ORBconfig_domains_dir \"{3}\" -ORBdomain_name {4} -ORBlicense_file \"{2}\\corba\\etc\\licenses.txt\"",domainsDir,corbaDir,installPath,configDomainDir,domainName);
             }
             // In batch mode only the caller's argument string and the configured arguments are
             // passed to the batch script.
-            batchArgs = batchArgs + Args.ArgumentString + Arguments.GetArguments(config);
-            if (res.Length > 0)
-                MessageBox.Show(res, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            return batchArgs;
+            arguments = arguments + Args.ArgumentString + Arguments.GetArguments(config);
+            if (missing.Length > 0)
+                MessageBox.Show(missing, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return arguments;
         }
     }
 }

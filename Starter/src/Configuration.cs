@@ -96,17 +96,17 @@ namespace Starter
         /// </summary>
         public void CheckConfiguration()
         {
-            string res = "";
+            string missing = "";
 
             foreach (string name in displayedSettings)
             {
                 if (!settingDictionary.ContainsKey(name))
                 {
-                    res += name + " not set.\n";
+                    missing += name + " not set.\n";
                 }
             }
-            if (res.Length > 0)
-                MessageBox.Show(res, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (missing.Length > 0)
+                MessageBox.Show(missing, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 }
