@@ -25,44 +25,40 @@ namespace Starter
         {
 
             if(this.Configurations != null)  {
-                FileInfo Info;
-                String path;
-                String tempString;
-                String tempString2;
+                FileInfo file;
+                String context;
+                String domainName;
 
-                foreach (String i in Configurations) {
-                    Info = new FileInfo(i);
+                foreach (String fileName in Configurations) {
+                    file = new FileInfo(fileName);
 
-                    // Runs once per file, so the path box ends up showing the directory of the
+                    // Set for each file, so the path box ends up showing the directory of the
                     // last file.
-                    for(int j = 1; j > 0; --j) {
-                        path = Info.DirectoryName;
-                        this.textBoxPath.Text = path;
-                    }
+                    this.textBoxPath.Text = file.DirectoryName;
 
                     ListViewItem item = null;
                     // Each file is read to show its STP_Context and STP_DomainName; a missing key
                     // shows "?".
-                    Configuration configuration = new Configuration(Info.FullName);
+                    Configuration configuration = new Configuration(file.FullName);
 
-                    if(configuration.settingDictionary.TryGetValue("STP_Context", out tempString))  {
-                        item = listViewAvailableConfigurations.Items.Add(tempString);
+                    if(configuration.settingDictionary.TryGetValue("STP_Context", out context))  {
+                        item = listViewAvailableConfigurations.Items.Add(context);
                     } else {
                         item = listViewAvailableConfigurations.Items.Add("?");
                     }
 
 
                     // The FileInfo is read back from Tag on OK or double-click.
-                    item.Tag = Info;
-                    if (configuration.settingDictionary.TryGetValue("STP_DomainName", out tempString2))
+                    item.Tag = file;
+                    if (configuration.settingDictionary.TryGetValue("STP_DomainName", out domainName))
                     {
-                        item.SubItems.Add(tempString2);
+                        item.SubItems.Add(domainName);
                     }
                     else
                     {
                         item.SubItems.Add("?");
                     }
-                    item.SubItems.Add(Info.Name);
+                    item.SubItems.Add(file.Name);
                 }
             }
         }
