@@ -29,7 +29,7 @@ namespace Starter
             // Only adapters that are up and are not loopback are listed.
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
             ListViewItem item = null;
-            string tempString = "";
+            string port = "";
             string netAdapter = "";
             string fixedName = "";
 
@@ -103,10 +103,10 @@ namespace Starter
             // An empty, unparseable or out-of-range value (outside 1025..65535) throws and is
             // ignored, leaving the designer default. Either bound being present checks the
             // port-range box.
-            if (this.cfg.settingDictionary.TryGetValue("STP_PortRangeMin", out tempString))
+            if (this.cfg.settingDictionary.TryGetValue("STP_PortRangeMin", out port))
                 try {
-                    if (tempString.Length > 0){
-                        this.numericUpDownStartPort.Value = int.Parse(tempString);
+                    if (port.Length > 0){
+                        this.numericUpDownStartPort.Value = int.Parse(port);
                         this.checkBoxEnablePortRange.CheckState = CheckState.Checked;
                     }
                 } catch(Exception) {};
@@ -114,10 +114,10 @@ namespace Starter
             // Start is loaded first against the default end of 65535. If the stored max is below
             // the stored min, the end handler shows an error and raises end to start, e.g. min
             // 5000, max 4000 gives end 5000.
-            if (this.cfg.settingDictionary.TryGetValue("STP_PortRangeMax", out tempString))
+            if (this.cfg.settingDictionary.TryGetValue("STP_PortRangeMax", out port))
                 try {
-                    if (tempString.Length > 0) {
-                        this.numericUpDownEndPort.Value = int.Parse(tempString);
+                    if (port.Length > 0) {
+                        this.numericUpDownEndPort.Value = int.Parse(port);
                         this.checkBoxEnablePortRange.CheckState = CheckState.Checked;
                     }
                 }catch(Exception) {};
